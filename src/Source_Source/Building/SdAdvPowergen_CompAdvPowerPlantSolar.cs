@@ -6,6 +6,8 @@ namespace sd_adv_powergen
 {
     public partial class sd_adv_powergen_CompAdvPowerPlantSolar : CompPowerPlant
     {
+        private const float sd_adv_powergen_FullSunPower = 3400f;
+
         private static readonly Vector2 sd_adv_powergen_BarSize = new Vector2(2.3f, 0.14f);
 
         private static readonly Material sd_adv_powergen_PowerPlantSolarBarFilledMat = SolidColorMaterials.SimpleSolidColorMaterial(new Color(0.5f, 0.475f, 0.1f), false);
