@@ -4,7 +4,7 @@ using Verse;
 
 namespace sd_adv_powergen
 {
-    public partial class sd_adv_powergen_CompAdvPowerPlantSolar : CompPowerPlant
+    public class sd_adv_powergen_CompAdvPowerPlantSolar : CompPowerPlant
     {
         private const float sd_adv_powergen_FullSunPower = 3400f;
 
